@@ -11,12 +11,6 @@ namespace Tests
     // MONO_REGISTRY_PATH names for the test run.
     public class AplPurgeRegTests
     {
-        // Every Windows registry has HKCR\CLSID; a new Mono registry gets it here.
-        static AplPurgeRegTests()
-        {
-            Registry.ClassesRoot.CreateSubKey("CLSID").Close();
-        }
-
         static string Run(out int exitCode, string registry, params string[] args)
         {
             ProcessStartInfo psi = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AplPurgeReg.exe"), string.Join(" ", args));
