@@ -108,10 +108,11 @@ namespace Tests
             int exitCode;
             Run(out exitCode, null, "/a", "FirstRun", "/l", log);
             string output = Run(out exitCode, null, "/a", "SecondRun", "/l", log);
+            string logged = File.ReadAllText(log);
             Assert.Equal(0, exitCode);
-            Assert.StartsWith("=====", File.ReadAllText(log));
-            Assert.Equal(output.TrimStart(), File.ReadAllText(log));
-            Assert.DoesNotContain("FirstRun", File.ReadAllText(log));
+            Assert.StartsWith("=====", logged);
+            Assert.Equal(output.TrimStart(), logged);
+            Assert.DoesNotContain("FirstRun", logged);
 
             output = Run(out exitCode, null, "/a", "ThirdRun", "/l", Path.GetTempPath());
             Assert.Equal(0, exitCode);
