@@ -105,7 +105,7 @@ namespace AplPurgeReg
                             {
                                 // The subkey name is compared case-insensitively, since registry
                                 // key names are not case-sensitive.
-                                if (sClassSubKey.ToUpper() == "PROGID")
+                                if (sClassSubKey.ToUpperInvariant() == "PROGID")
                                 {
                                     // yes - this is our object
                                     using (RegistryKey rkProgIdKey = rkSubkey.OpenSubKey(sClassSubKey))

@@ -298,7 +298,7 @@ namespace RefreshDorlatoDLL
                         {
                             // Registry key names are case-insensitive, so "ProgId" and "PROGID"
                             // both match.
-                            if (progName.ToUpper() == "PROGID")
+                            if (progName.ToUpperInvariant() == "PROGID")
                             {
                                 RegistryKey rkProgName = rkSubkey.OpenSubKey(progName);
                                 try
