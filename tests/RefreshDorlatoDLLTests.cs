@@ -38,8 +38,9 @@ namespace Tests
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
-            thread.Join();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(1)), "The form did not answer");
             if (failure != null)
                 ExceptionDispatchInfo.Capture(failure).Throw();
         }
@@ -83,9 +84,12 @@ namespace Tests
         {
             string nbcomm = AplPurgeRegTests.AddClass("NBCOMM", "NBCOMM.NBCOMM", true);
             string soap = AplPurgeRegTests.AddClass("PCDremSOAP", "PCDremSOAP.PCDremSOAP", true);
+            // RegAsm writes more than a pipe holds, as a large type library export does.
+            Environment.SetEnvironmentVariable("REGASM_WARNINGS", "10000");
             WithForm(form =>
             {
                 Click(form, "button_go");
+                Environment.SetEnvironmentVariable("REGASM_WARNINGS", null);
                 string info = Info(form);
                 Assert.False(AplPurgeRegTests.Exists(@"CLSID\" + nbcomm) || AplPurgeRegTests.Exists("NBCOMM.NBCOMM"));
                 Assert.False(AplPurgeRegTests.Exists(@"CLSID\" + soap) || AplPurgeRegTests.Exists("PCDremSOAP.PCDremSOAP"));

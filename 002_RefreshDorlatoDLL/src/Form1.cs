@@ -138,6 +138,8 @@ namespace RefreshDorlatoDLL
                             process.StartInfo.CreateNoWindow = true;
                             process.StartInfo.RedirectStandardOutput = true;
                             process.Start();
+                            // Read to the end, so a long output cannot fill the pipe and block RegAsm.
+                            process.StandardOutput.ReadToEnd();
                             process.WaitForExit();
                             ret_err = process.ExitCode;
                             process.Close();
