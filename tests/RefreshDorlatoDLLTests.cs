@@ -86,19 +86,25 @@ namespace Tests
             string soap = AplPurgeRegTests.AddClass("PCDremSOAP", "PCDremSOAP.PCDremSOAP", true);
             // RegAsm writes more than a pipe holds, as a large type library export does.
             Environment.SetEnvironmentVariable("REGASM_WARNINGS", "10000");
-            WithForm(form =>
+            try
             {
-                Click(form, "button_go");
+                WithForm(form =>
+                {
+                    Click(form, "button_go");
+                    string info = Info(form);
+                    Assert.False(AplPurgeRegTests.Exists(@"CLSID\" + nbcomm) || AplPurgeRegTests.Exists("NBCOMM.NBCOMM"));
+                    Assert.False(AplPurgeRegTests.Exists(@"CLSID\" + soap) || AplPurgeRegTests.Exists("PCDremSOAP.PCDremSOAP"));
+                    int purged = info.IndexOf(@"Key removed: HKCR\NBCOMM.NBCOMM");
+                    int registered = info.IndexOf("Registering: NBCOMM.OCX");
+                    Assert.True(0 < purged && purged < registered && registered < info.IndexOf("Purging class name: PCDremSOAP"));
+                    Assert.True(info.IndexOf(@"Key removed: HKCR\PCDremSOAP.PCDremSOAP") < info.IndexOf("Registering: PCDremSOAP.DLL"));
+                    Assert.EndsWith("Operation finished successfully", info.TrimEnd());
+                }, "MZ", "NBCOMM.OCX", "PCDremSOAP.DLL");
+            }
+            finally
+            {
                 Environment.SetEnvironmentVariable("REGASM_WARNINGS", null);
-                string info = Info(form);
-                Assert.False(AplPurgeRegTests.Exists(@"CLSID\" + nbcomm) || AplPurgeRegTests.Exists("NBCOMM.NBCOMM"));
-                Assert.False(AplPurgeRegTests.Exists(@"CLSID\" + soap) || AplPurgeRegTests.Exists("PCDremSOAP.PCDremSOAP"));
-                int purged = info.IndexOf(@"Key removed: HKCR\NBCOMM.NBCOMM");
-                int registered = info.IndexOf("Registering: NBCOMM.OCX");
-                Assert.True(0 < purged && purged < registered && registered < info.IndexOf("Purging class name: PCDremSOAP"));
-                Assert.True(info.IndexOf(@"Key removed: HKCR\PCDremSOAP.PCDremSOAP") < info.IndexOf("Registering: PCDremSOAP.DLL"));
-                Assert.EndsWith("Operation finished successfully", info.TrimEnd());
-            }, "MZ", "NBCOMM.OCX", "PCDremSOAP.DLL");
+            }
         }
 
         [Fact]
