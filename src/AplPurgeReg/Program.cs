@@ -76,7 +76,7 @@ namespace AplPurgeReg
             if (args.Length == 4)
                 OutLogFun("Log file: " + args[3]);
 
-            RegistryKey rkCLSID = Registry.ClassesRoot;
+            RegistryKey rkClassesRoot = Registry.ClassesRoot;
             RegistryKey rkCurrCLSID = null;
             bool bKeysFound = false;
             // Holds the key being worked on, so the outer handlers can name it in their error
@@ -86,7 +86,7 @@ namespace AplPurgeReg
             {
                 // Opened writable because matching CLSID subkeys are deleted through this key;
                 // throws here if the user lacks write access, reported by the outer handlers.
-                rkCurrCLSID = rkCLSID.OpenSubKey("CLSID", true);
+                rkCurrCLSID = rkClassesRoot.OpenSubKey("CLSID", true);
                 // The subkey names are read once before any deletion, so removing a CLSID does not
                 // disturb this loop.
                 foreach (string subkeyName in rkCurrCLSID.GetSubKeyNames())
@@ -126,7 +126,7 @@ namespace AplPurgeReg
                                                 // The ProgId key is removed first, while the CLSID
                                                 // key that names it still exists; a failure here
                                                 // leaves both in place for the next run.
-                                                rkCLSID.DeleteSubKeyTree(sProgId);
+                                                rkClassesRoot.DeleteSubKeyTree(sProgId);
                                             }
                                             catch(ArgumentException) // 'key not exist' error
                                             {

@@ -271,7 +271,7 @@ namespace RefreshDorlatoDLL
             // [HKEY_CLASSES_ROOT\CLSID\{2F806EC3-38BE-4B87-AD3E-20E2656EF868}\ProgID]
             // @="PCDremSOAP.PCDremSOAP"
 
-            RegistryKey rkCLSID = Registry.ClassesRoot;
+            RegistryKey rkClassesRoot = Registry.ClassesRoot;
             RegistryKey rCLSID = null;
             bool found = false;
             // sKey names the key currently being worked on, so error messages report it.
@@ -281,7 +281,7 @@ namespace RefreshDorlatoDLL
             {
                 // The key is opened writable because the CLSID subtrees are deleted through it. A
                 // denial lands in the outer catch blocks.
-                rCLSID = rkCLSID.OpenSubKey(@"CLSID", true);
+                rCLSID = rkClassesRoot.OpenSubKey(@"CLSID", true);
                 // The name list is a snapshot, so deleting the current subkey does not disturb the
                 // iteration.
                 foreach (String subkeyName in rCLSID.GetSubKeyNames())
@@ -320,7 +320,7 @@ namespace RefreshDorlatoDLL
                                             // A missing ProgID key (ArgumentException) is
                                             // tolerated. The CLSID entry is still removed, only
                                             // the "removed" line is skipped.
-                                            rkCLSID.DeleteSubKeyTree(progStr);
+                                            rkClassesRoot.DeleteSubKeyTree(progStr);
                                         }
                                         catch (System.ArgumentException)
                                         {
