@@ -222,8 +222,7 @@ namespace RefreshDorlatoDLL
         /// </summary>
         private void OutLogFun(string sText)
         {
-            string s = textBox_info.Text;
-            if (s != "")
+            if (textBox_info.Text != "")
             {
                 textBox_info.AppendText("\r\n");
             }
